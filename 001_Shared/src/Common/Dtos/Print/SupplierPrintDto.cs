@@ -1,0 +1,10 @@
+namespace Shared.Common.Dtos.Print
+{
+
+    public class SupplierPrintDto
+    {
+        public required string Code { get; set; }
+        public required string Name { get; set; }
+        public required string VatNumber { get; set; }
+    }
+}

@@ -1,0 +1,73 @@
+using Shared.Data.Common;
+using System;
+using System.Linq.Expressions;
+using System.Text;
+using System.Text.Json;
+using System.Text.Json.Serialization;
+
+namespace Shared.Common;
+
+/// <summary>
+/// A serializable version of OrderCriterion that stores the property name instead of expression
+/// </summary>
+public partial class SerializableOrderCriterion
+{
+    /// <summary>
+    /// Name of the property being ordered by
+    /// </summary>
+    public string PropertyName { get; set; }
+
+    /// <summary>
+    /// Direction of the order (ascending/descending)
+    /// </summary>
+    public SortDirection Direction { get; set; }
+
+    /// <summary>
+    /// Converts an OrderCriterion to a serializable format
+    /// </summary>
+    /// <typeparam name="TEntity">Type of entity being ordered</typeparam>
+    /// <param name="orderCriteria">The order criterion to convert</param>
+    /// <returns>A serializable order criterion</returns>
+    /// <exception cref="ArgumentException">Thrown when expression form is invalid</exception>
+    public static SerializableOrderCriterion FromOrderCriterion<TEntity>(Data.Common.OrderCriterion<TEntity> orderCriteria)
+    {
+        var expression = orderCriteria.KeySelector;
+        var direction = orderCriteria.Direction;
+
+        // Handle conversion expressions (value types get boxed)
+        if (expression.Body is UnaryExpression unaryExpr && unaryExpr.Operand is MemberExpression memberExpr)
+        {
+            return new SerializableOrderCriterion(memberExpr.Member.Name, direction);
+        }
+
+        // Handle direct member access
+        if (expression.Body is MemberExpression directMemberExpr)
+        {
+            return new SerializableOrderCriterion(directMemberExpr.Member.Name, direction);
+        }
+
+        throw new ArgumentException("Invalid expression form");
+    }
+
+    /// <summary>
+    /// Converts back to OrderCriterion by reconstructing the expression
+    /// </summary>
+    /// <typeparam name="TEntity">Type of entity being ordered</typeparam>
+    /// <param name="serializableCriterion">The serializable criterion to convert</param>
+    /// <returns>An order criterion with reconstructed expression</returns>
+    public static Data.Common.OrderCriterion<TEntity> ToOrderCriterion<TEntity>(SerializableOrderCriterion serializableCriterion)
+    {
+        var parameter = Expression.Parameter(typeof(TEntity), "entity");
+        Expression body = Expression.PropertyOrField(parameter, serializableCriterion.PropertyName);
+
+        // Always convert to object since our expressions are Expression<Func<TEntity, object>>
+        if (body.Type.IsValueType)
+        {
+            body = Expression.Convert(body, typeof(object));
+        }
+
+        var lambda = Expression.Lambda<Func<TEntity, object>>(body, parameter);
+
+        return new Data.Common.OrderCriterion<TEntity>(lambda, serializableCriterion.Direction);
+    }
+}

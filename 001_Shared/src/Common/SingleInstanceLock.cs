@@ -1,0 +1,29 @@
+using System;
+using System.IO;
+using System.Security.Cryptography;
+using System.Text;
+using System.Threading;
+
+namespace Shared.Common;
+
+/// <summary>
+/// Ensures only one instance of an application connecting to a specific database
+/// can run at a time using a named system mutex based on the connection string hash.
+/// </summary>
+public sealed partial class SingleInstanceLock : IDisposable
+{
+    private readonly Mutex? _mutex;
+    private readonly bool _ownsLock;
+
+    /// <summary>
+    /// Indicates whether this instance owns the lock.
+    /// </summary>
+    public bool HasOwnership { get; }
+
+    private static string ComputeHash(string input)
+    {
+        using var sha256 = SHA256.Create();
+        var bytes = sha256.ComputeHash(Encoding.UTF8.GetBytes(input));
+        return Convert.ToHexString(bytes);
+    }
+}
