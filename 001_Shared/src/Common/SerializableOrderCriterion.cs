@@ -22,6 +22,12 @@ public partial class SerializableOrderCriterion
     /// </summary>
     public SortDirection Direction { get; set; }
 
+    public SerializableOrderCriterion(string propertyName, SortDirection direction)
+    {
+        PropertyName = propertyName;
+        Direction = direction;
+    }
+
     /// <summary>
     /// Converts an OrderCriterion to a serializable format
     /// </summary>

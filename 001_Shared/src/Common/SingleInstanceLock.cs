@@ -20,6 +20,22 @@ public sealed partial class SingleInstanceLock : IDisposable
     /// </summary>
     public bool HasOwnership { get; }
 
+    public SingleInstanceLock(string connectionString)
+    {
+        _mutex = new Mutex(true, $"Global\\{ComputeHash(connectionString)}", out _ownsLock);
+        HasOwnership = _ownsLock;
+    }
+
+    public void Dispose()
+    {
+        if (_ownsLock)
+        {
+            _mutex?.ReleaseMutex();
+        }
+
+        _mutex?.Dispose();
+    }
+
     private static string ComputeHash(string input)
     {
         using var sha256 = SHA256.Create();

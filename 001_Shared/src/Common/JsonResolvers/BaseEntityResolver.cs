@@ -31,6 +31,14 @@ public sealed partial class BaseEntityResolver : DefaultJsonTypeInfoResolver
         return info;
     }
 
+    private static IEnumerable<Type> GetConcreteDerivedTypes(Type baseType)
+    {
+        return AppDomain.CurrentDomain.GetAssemblies()
+            .SelectMany(SafeGetTypes)
+            .Where(t => t != null && t.IsClass && !t.IsAbstract && !t.IsGenericTypeDefinition && baseType.IsAssignableFrom(t))
+            .OrderBy(t => t.FullName);
+    }
+
     private static IEnumerable<Type> SafeGetTypes(Assembly a)
     {
         try { return a.GetTypes(); }

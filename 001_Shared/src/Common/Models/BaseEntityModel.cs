@@ -58,6 +58,27 @@ public abstract partial class BaseEntityModel<TEntity, TModel> : ObservableValid
         private readonly ObservableCollection<TRelatedModel> _modelCollection;
         private readonly Action<object?, PropertyChangedEventArgs> _onItemPropertyChanged;
         private readonly Action<object?, NotifyCollectionChangedEventArgs> _onCollectionChanged;
+
+        public CollectionSync(
+            ICollection<TRelatedEntity> entityCollection,
+            ObservableCollection<TRelatedModel> modelCollection,
+            Action<object?, PropertyChangedEventArgs> onItemPropertyChanged,
+            Action<object?, NotifyCollectionChangedEventArgs> onCollectionChanged)
+        {
+            _entityCollection = entityCollection;
+            _modelCollection = modelCollection;
+            _onItemPropertyChanged = onItemPropertyChanged;
+            _onCollectionChanged = onCollectionChanged;
+
+            foreach (var entity in _entityCollection)
+            {
+                var model = TRelatedModel.New(entity);
+                model.PropertyChanged += Model_PropertyChanged;
+                _modelCollection.Add(model);
+            }
+
+            _modelCollection.CollectionChanged += ModelCollection_CollectionChanged;
+        }
         
         private void Model_PropertyChanged(object? sender, PropertyChangedEventArgs e) 
             => _onItemPropertyChanged?.Invoke(sender, e);

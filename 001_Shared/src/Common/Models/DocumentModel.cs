@@ -74,6 +74,20 @@ public partial class DocumentModel : BaseEntityModel<Document,DocumentModel>, IF
     public Driver Driver { get; set; }
     public Vehicle Vehicle { get; set; }
     public List<HandlingUnit> HandlingUnits { get; }
+    public ObservableCollection<DocumentLineModel> DocumentLines { get; }
+    public ObservableCollection<PackagingMaterialAllocationModel> PackagingMaterialAllocations { get; }
+    public ObservableCollection<DocumentProductionBatchModel> DocumentProductionBatches { get; }
+    public ReadOnlyObservableCollection<DocumentLineModel> ComponentLines { get; }
+    public ReadOnlyObservableCollection<DocumentLineModel> FinishedProductLines { get; }
+
+    private readonly ObservableCollection<DocumentLineModel> _componentLines;
+    private readonly ObservableCollection<DocumentLineModel> _finishedProductLines;
+
+    [ObservableProperty]
+    private CustomerModel? _customer;
+
+    [ObservableProperty]
+    private CustomerAddressModel? _deliveryCustomerAddress;
     
     [ObservableProperty]
     private bool isSelected;
@@ -85,6 +99,7 @@ public partial class DocumentModel : BaseEntityModel<Document,DocumentModel>, IF
     
     public DocumentModel(Document document) : base(document)
     {
+        Id = document.Id;
         _componentLines = new ObservableCollection<DocumentLineModel>();
         _finishedProductLines = new ObservableCollection<DocumentLineModel>();
         DocumentLines = new ObservableCollection<DocumentLineModel>();
@@ -132,6 +147,8 @@ public partial class DocumentModel : BaseEntityModel<Document,DocumentModel>, IF
         };
     }
     
+    public static DocumentModel New(Document e) => new(e);
+
     private void OnDocumentLineChanged(object? sender, PropertyChangedEventArgs e)
     {
         DocumentLinePropertyChanged?.Invoke(sender, e);

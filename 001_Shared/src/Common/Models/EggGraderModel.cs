@@ -11,6 +11,8 @@ public partial class EggGraderModel : BaseEntityModel<EggGrader, EggGraderModel>
 
     public EggGraderModel(EggGrader eggGrader) : base(eggGrader)
     {
+        Id = eggGrader.Id;
+        TrackGroupLaneMappings = eggGrader.TrackGroupLaneMappings;
         LayingHouses = [];
         EggGraderEquipments = [];
         _eggGraderProducts = [];
@@ -36,6 +38,8 @@ public partial class EggGraderModel : BaseEntityModel<EggGrader, EggGraderModel>
         }
         EggGraderProductMappings.CollectionChanged += EggGraderProductMappings_CollectionChanged;
     }
+
+    public static EggGraderModel New(EggGrader e) => new(e);
 
     private void EggGraderProducts_CollectionChanged(object? sender, System.Collections.Specialized.NotifyCollectionChangedEventArgs e)
     {
@@ -94,6 +98,8 @@ public partial class EggGraderModel : BaseEntityModel<EggGrader, EggGraderModel>
 
     public ObservableCollection<EggGraderProduct> EggGraderProducts => _eggGraderProducts;
     public ObservableCollection<EggGraderProductMappingModel> EggGraderProductMappings => _eggGraderProductMappings;
+    public ObservableCollection<EggGraderLayingHouseModel> LayingHouses { get; }
+    public ObservableCollection<EggGraderEquipmentModel> EggGraderEquipments { get; }
 
     
     public Dictionary<int, List<string>> TrackGroupLaneMappings { get; set; } = [];

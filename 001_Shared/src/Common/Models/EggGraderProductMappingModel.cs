@@ -11,6 +11,14 @@ public partial class EggGraderProductMappingModel : ObservableValidator
     private readonly ObservableCollection<EggGraderProduct> _eggGraderProducts;
     private readonly ObservableCollection<EggGraderProductMapping> _eggGraderProductMappings;
 
+    public EggGraderProductMappingModel(EggGraderProductMapping eggGraderProductMapping)
+    {
+        _eggGraderProductMapping = eggGraderProductMapping;
+        Id = eggGraderProductMapping.Id;
+    }
+
+    public EggGraderProductMapping GetEggGraderProductMapping() => _eggGraderProductMapping;
+
 
     public Guid? Id { get; }
     public Guid? EggGraderId { get; }

@@ -13,6 +13,7 @@ public partial class LocationModel : ObservableValidator
     public LocationModel(Location location)
     {
         _location = location;
+        Id = location.Id;
 
         Children.Clear();
         foreach (Location child in _location.Children ?? [])
@@ -28,6 +29,8 @@ public partial class LocationModel : ObservableValidator
         }
         Terminals.CollectionChanged += Terminals_CollectionChanged;
     }
+
+    public Location GetLocation() => _location;
 
     private void Children_CollectionChanged(object? sender, System.Collections.Specialized.NotifyCollectionChangedEventArgs e)
     {

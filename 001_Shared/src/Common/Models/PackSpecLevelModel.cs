@@ -1,6 +1,7 @@
 using CommunityToolkit.Mvvm.ComponentModel;
 using Shared.Data.Entities;
 using Shared.Common;
+using System.Collections.ObjectModel;
 
 namespace Shared.Common.Models;
 
@@ -8,6 +9,7 @@ public partial class PackSpecLevelModel : BaseEntityModel<PackSpecLevel, PackSpe
 {
     public PackSpecLevelModel(PackSpecLevel packSpecLevel) : base(packSpecLevel)
     {
+        Id = packSpecLevel.Id;
         PackSpecMaterials = [];
 
         packSpecLevel.PackSpecMaterials ??= [];
@@ -21,6 +23,8 @@ public partial class PackSpecLevelModel : BaseEntityModel<PackSpecLevel, PackSpe
 
         PackSpecMaterials.CollectionChanged += PackSpecMaterials_CollectionChanged;
     }
+
+    public static PackSpecLevelModel New(PackSpecLevel e) => new(e);
 
     private void PackSpecMaterials_CollectionChanged(object? sender, System.Collections.Specialized.NotifyCollectionChangedEventArgs e)
     {
@@ -48,6 +52,7 @@ public partial class PackSpecLevelModel : BaseEntityModel<PackSpecLevel, PackSpe
     public int LevelNumber { get; set; }
     public PackSpec? PackSpec { get; set; }
     public PackSpecLevelModel? PreviousPackSpecLevel { get; set; }
+    public ObservableCollection<PackSpecMaterialModel> PackSpecMaterials { get; }
 
     public Product? FirstProduct => PackSpecMaterials.FirstOrDefault()?.Product;
 

@@ -9,6 +9,7 @@ public partial class PackSpecModel : BaseEntityModel<PackSpec, PackSpecModel>, I
 {
     public PackSpecModel(PackSpec packSpec) : base(packSpec)
     {
+        Id = packSpec.Id;
         PackSpecLevels = [];
         PackSpecProducts = [];
 
@@ -25,6 +26,13 @@ public partial class PackSpecModel : BaseEntityModel<PackSpec, PackSpecModel>, I
         PackSpecLevels.CollectionChanged += PackSpecLevels_CollectionChanged;
         PackSpecProducts.CollectionChanged += PackSpecProducts_CollectionChanged;
         
+    }
+
+    public static PackSpecModel New(PackSpec e) => new(e);
+
+    private void PackSpecProducts_CollectionChanged(object? sender, System.Collections.Specialized.NotifyCollectionChangedEventArgs e)
+    {
+        OnPropertyChanged(nameof(PackSpecProducts));
     }
 
     private void PackSpecLevels_CollectionChanged(object? sender, System.Collections.Specialized.NotifyCollectionChangedEventArgs e)
@@ -57,6 +65,7 @@ public partial class PackSpecModel : BaseEntityModel<PackSpec, PackSpecModel>, I
     public Guid? HandlingUnitTypeId { get; private set; }
     public HandlingUnitType? HandlingUnitType { get; set; }
     public ObservableCollection<PackSpecLevelModel> PackSpecLevels { get; }
+    public ObservableCollection<PackSpecProductModel> PackSpecProducts { get; }
 
     private void RefreshStuff()
     {

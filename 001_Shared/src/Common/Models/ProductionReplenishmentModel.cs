@@ -19,6 +19,8 @@ public class ProductionReplenishmentModel
 
     public string? Name => Product?.Name;
 
+    public bool IsComplete => Stock >= Quantity;
+
 }
 
 public class ProductionReplenishmentLineModel

@@ -14,6 +14,7 @@ public partial class ProductionRunProductModel : BaseEntityModel<ProductionRunPr
 
     public ProductionRunProductModel(ProductionRunProduct productionRunProduct) : base(productionRunProduct)
     {
+        Id = productionRunProduct.Id;
         ProductionRunProductBatches = new ObservableCollection<ProductionRunProductBatchModel>();
 
         // Create navigation properties to avoid null reference errors in bindings
@@ -57,6 +58,18 @@ public partial class ProductionRunProductModel : BaseEntityModel<ProductionRunPr
 
         // Sync on Lanes changes
         Lanes.CollectionChanged += Lanes_CollectionChanged;
+    }
+
+    public static ProductionRunProductModel New(ProductionRunProduct e) => new(e);
+
+    private void Zones_CollectionChanged(object? sender, System.Collections.Specialized.NotifyCollectionChangedEventArgs e)
+    {
+        ZonesStr = string.Join(',', Zones);
+    }
+
+    private void Lanes_CollectionChanged(object? sender, System.Collections.Specialized.NotifyCollectionChangedEventArgs e)
+    {
+        LanesStr = string.Join(',', Lanes);
     }
 
     // Forward entity properties as model properties, Make PK and ReadOnly properties immutable by removing the setter.
@@ -105,6 +118,8 @@ public partial class ProductionRunProductModel : BaseEntityModel<ProductionRunPr
     public ObservableCollection<string> Zones { get { return _zones; } }
 
     public ObservableCollection<string> Lanes { get { return _lanes; } }
+
+    public ObservableCollection<ProductionRunProductBatchModel> ProductionRunProductBatches { get; }
     
     public int StateSortOrder => ProductionState?.SortOrder ?? int.MaxValue;
 

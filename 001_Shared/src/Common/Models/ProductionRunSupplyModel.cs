@@ -1,6 +1,5 @@
 using System;
 using System.Collections.ObjectModel;
-using Data.Entities.Models;
 using Shared.Data.Entities;
 using System.Linq;
 using Shared.Data.Enums;
@@ -13,6 +12,7 @@ public partial class ProductionRunSupplyModel : BaseEntityModel<ProductionRunSup
 
     public ProductionRunSupplyModel(ProductionRunSupply productionRunSupply) : base(productionRunSupply)
     {
+        Id = productionRunSupply.Id;
         // #cm# Sync on ZonesStr changes
         var zones = _entity.ZonesStr
             .Split(',', StringSplitOptions.RemoveEmptyEntries)
@@ -29,6 +29,13 @@ public partial class ProductionRunSupplyModel : BaseEntityModel<ProductionRunSup
         // #cm# Sync on Zones changes
         Zones.CollectionChanged += Zones_CollectionChanged;
 
+    }
+
+    public static ProductionRunSupplyModel New(ProductionRunSupply e) => new(e);
+
+    private void Zones_CollectionChanged(object? sender, System.Collections.Specialized.NotifyCollectionChangedEventArgs e)
+    {
+        ZonesStr = string.Join(',', Zones);
     }
 
     // Forward entity properties as model properties, Make PK and ReadOnly properties immutable by removing the setter.
@@ -79,4 +86,13 @@ public partial class ProductionRunSupplyModel : BaseEntityModel<ProductionRunSup
     public ObservableCollection<string> Zones { get { return _zones; } }
 
     public EggProducer? EggProducer { get; set; }
+
+    // One entry per zone of the supply: the zones are the egg grader's track groups
+    public List<TrackLaneModel> TracksLanesFromTrackGroups =>
+        Zones.Select(zone => ProductButcheringSortOrders.GetSortOrder(zone))
+            .Where(trackGroupId => trackGroupId.HasValue)
+            .Select(trackGroupId => new TrackLaneModel(trackGroupId!.Value, EggProductionSystemId))
+            .ToList();
 }
+
+public record TrackLaneModel(int TrackGroupId, Guid? EggProductionSystemId);

@@ -17,6 +17,7 @@ public partial class SupplierModel : BaseEntityModel<Supplier, SupplierModel>, I
 
     public SupplierModel(Supplier supplier) : base(supplier)
     {
+        Id = supplier.Id;
         SupplierLayingHouses = new ObservableCollection<SupplierLayingHouseModel>();
         
         // Create navigation properties to avoid null reference errors in bindings
@@ -34,6 +35,8 @@ public partial class SupplierModel : BaseEntityModel<Supplier, SupplierModel>, I
         SupplierProductTypes.CollectionChanged += SupplierProductTypes_CollectionChanged;
         
     }
+
+    public static SupplierModel New(Supplier e) => new(e);
 
     private void SupplierProductTypes_CollectionChanged(object? sender, NotifyCollectionChangedEventArgs e)
     {
@@ -145,4 +148,6 @@ public partial class SupplierModel : BaseEntityModel<Supplier, SupplierModel>, I
     }
     
     public ObservableCollection<SupplierProductType> SupplierProductTypes { get { return _supplierProductTypes; } }
+
+    public ObservableCollection<SupplierLayingHouseModel> SupplierLayingHouses { get; }
 }

@@ -1,7 +1,6 @@
 using System;
 using CommunityToolkit.Mvvm.ComponentModel;
 using Shared.Data.Entities;
-using Shared.Data.Entities.Interfaces;
 
 namespace Shared.Common.Models;
 
@@ -12,6 +11,14 @@ public partial class TerminalModel : ObservableValidator
     [ObservableProperty] public bool isConnected = false;
 
     private Terminal? _terminal { get; set; }
+
+    public TerminalModel(Terminal terminal)
+    {
+        _terminal = terminal;
+        Id = terminal.Id;
+    }
+
+    public Terminal GetTerminal() => _terminal!;
     public Guid? Id { get; }
 
     public string? Name { get; set; }

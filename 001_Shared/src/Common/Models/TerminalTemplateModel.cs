@@ -15,6 +15,7 @@ public class TerminalTemplateModel : ObservableValidator
     public TerminalTemplateModel(TerminalTemplate terminalTemplate)
     {
         _terminalTemplate = terminalTemplate;
+        Id = terminalTemplate.Id;
 
         TerminalTemplateScreens.Clear();
         foreach (var terminalTemplateScreen in _terminalTemplate.TerminalTemplateScreens ?? new List<TerminalTemplateScreen>())

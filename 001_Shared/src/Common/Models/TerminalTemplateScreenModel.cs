@@ -8,6 +8,14 @@ public class TerminalTemplateScreenModel : ObservableValidator
 {
     private readonly TerminalTemplateScreen _terminalTemplateScreen;
 
+    public TerminalTemplateScreenModel(TerminalTemplateScreen terminalTemplateScreen)
+    {
+        _terminalTemplateScreen = terminalTemplateScreen;
+        Id = terminalTemplateScreen.Id;
+    }
+
+    public TerminalTemplateScreen GetTerminalTemplateScreen() => _terminalTemplateScreen;
+
     public Guid? Id { get; }
 
     // Forward entity properties as model properties, Make PK and ReadOnly properties immutable by removing the setter.

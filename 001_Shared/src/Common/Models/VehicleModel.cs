@@ -12,6 +12,12 @@ public class VehicleModel : ObservableValidator
 {
     private readonly Vehicle _vehicle;
 
+    public VehicleModel(Vehicle vehicle)
+    {
+        _vehicle = vehicle;
+        Id = vehicle.Id;
+    }
+
     public Guid? Id { get; }
 
     public string? LicensePlate

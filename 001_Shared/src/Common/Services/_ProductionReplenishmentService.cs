@@ -13,6 +13,14 @@ public class ProductionReplenishmentService
     private readonly IProductService _productService;
     private readonly IProductTypeService _productTypeService;
 
+    public ProductionReplenishmentService(IInventoryService inventoryService, IProductService productService,
+        IProductTypeService productTypeService)
+    {
+        _inventoryService = inventoryService;
+        _productService = productService;
+        _productTypeService = productTypeService;
+    }
+
     public async Task<List<ProductionReplenishmentModel>> CalculateReplenishmentsAsync(ProductionRunModel productionRunModel,
         Guid? productionRunProductId)
     {
@@ -56,7 +64,7 @@ public class ProductionReplenishmentService
             LocationId = productionRunModel.OriginLocation?.Id,
         });
         var stocksByLot = stockItems.Where(si => si.Lot != null)
-            .GroupBy(si => si.Lot!.Id)
+            .GroupBy(si => si.Product!.Id!.Value)
             .ToDictionary(g => g.Key, g => g.ToList());
         
         // Add all production run supplies and their required quantities

@@ -9,6 +9,11 @@ public class BomValidator
 {
     private readonly BomLineValidator _bomLineValidator;
 
+    public BomValidator(BomLineValidator bomLineValidator)
+    {
+        _bomLineValidator = bomLineValidator;
+    }
+
     /// <summary>Validates the specified BOM, returning failure at the first invalid rule.</summary>
     public ValidationResult Validate(BOM bom)
     {

@@ -10,6 +10,11 @@ public class CustomerValidator
 {
     private readonly CustomerAddressValidator _customerAddressValidator;
 
+    public CustomerValidator(CustomerAddressValidator customerAddressValidator)
+    {
+        _customerAddressValidator = customerAddressValidator;
+    }
+
     /// <summary>Validates the specified customer, returning failure at the first invalid rule.</summary>
     public ValidationResult Validate(Customer customer)
     {

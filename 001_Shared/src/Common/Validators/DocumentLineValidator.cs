@@ -1,4 +1,3 @@
-using Shared.Data.Compound;
 using Shared.Data.Entities;
 using System;
 using System.Linq;
@@ -11,6 +10,11 @@ namespace Shared.Common.Validators;
 public class DocumentLineValidator
 {
     private readonly DocumentLineAllocationValidator _documentLineAllocationValidator;
+
+    public DocumentLineValidator(DocumentLineAllocationValidator documentLineAllocationValidator)
+    {
+        _documentLineAllocationValidator = documentLineAllocationValidator;
+    }
 
     /// <summary>
     /// Validates the specified document line against its document type and status.

@@ -12,6 +12,14 @@ public class DocumentValidator
     private readonly DocumentLineValidator _documentLineValidator;
     private readonly PackagingMaterialAllocationValidator _packagingMaterialAllocationValidator;
 
+    public DocumentValidator(
+        DocumentLineValidator documentLineValidator,
+        PackagingMaterialAllocationValidator packagingMaterialAllocationValidator)
+    {
+        _documentLineValidator = documentLineValidator;
+        _packagingMaterialAllocationValidator = packagingMaterialAllocationValidator;
+    }
+
     /// <summary>Validates all document lines for the specified document.</summary>
     public ValidationResult ValidateLines(Document document)
     {

@@ -9,6 +9,11 @@ public class EggGraderEquipmentValidator
 {
     private readonly EggGraderEquipmentConsumableValidator _eggGraderEquipmentConsumableValidator;
 
+    public EggGraderEquipmentValidator(EggGraderEquipmentConsumableValidator eggGraderEquipmentConsumableValidator)
+    {
+        _eggGraderEquipmentConsumableValidator = eggGraderEquipmentConsumableValidator;
+    }
+
     /// <summary>Validates the specified egg grader equipment, returning failure at the first invalid rule.</summary>
     public ValidationResult Validate(EggGraderEquipment eggGraderEquipment)
     {

@@ -9,6 +9,11 @@ public class EggGraderValidator
 {
     private readonly EggGraderEquipmentValidator _eggGraderEquipmentValidator;
 
+    public EggGraderValidator(EggGraderEquipmentValidator eggGraderEquipmentValidator)
+    {
+        _eggGraderEquipmentValidator = eggGraderEquipmentValidator;
+    }
+
     /// <summary>Validates the specified egg grader, returning failure at the first invalid rule.</summary>
     public ValidationResult Validate(EggGrader eggGrader)
     {

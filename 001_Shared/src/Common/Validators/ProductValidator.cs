@@ -7,6 +7,14 @@ public class ProductValidator
     private readonly ProductPackagingValidator _productPackagingValidator;
     private readonly ProductSupplierValidator _productSupplierValidator;
 
+    public ProductValidator(
+        ProductPackagingValidator productPackagingValidator,
+        ProductSupplierValidator productSupplierValidator)
+    {
+        _productPackagingValidator = productPackagingValidator;
+        _productSupplierValidator = productSupplierValidator;
+    }
+
     public ValidationResult Validate(Product product)
     {
         // Required fields

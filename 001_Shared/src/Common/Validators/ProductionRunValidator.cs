@@ -11,6 +11,11 @@ public class ProductionRunValidator
 {
     private readonly ProductionBatchValidator _productionBatchValidator;
 
+    public ProductionRunValidator(ProductionBatchValidator productionBatchValidator)
+    {
+        _productionBatchValidator = productionBatchValidator;
+    }
+
     /// <summary>Validates the specified production run, returning failure at the first invalid rule.</summary>
     public ValidationResult Validate(ProductionRun productionRun)
     {

@@ -1,0 +1,7 @@
+namespace Shared.Data.Common;
+
+public enum SortDirection
+{
+    Ascending,
+    Descending
+}

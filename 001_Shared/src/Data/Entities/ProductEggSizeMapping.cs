@@ -1,0 +1,6 @@
+namespace Shared.Data.Entities;
+
+public class ProductEggSizeMapping : BaseEntity
+{
+    public Guid? ProductId { get; set; }
+}

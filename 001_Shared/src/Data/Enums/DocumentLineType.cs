@@ -1,0 +1,9 @@
+namespace Shared.Data.Enums;
+
+public enum DocumentLineType
+{
+    Component,
+    FinishedProduct,
+    Rain,
+    Information
+}

@@ -1,0 +1,6 @@
+namespace Shared.Data.Filters;
+
+public class InventoryFilter
+{
+    public Guid? LocationId { get; set; }
+}

@@ -1,0 +1,5 @@
+namespace Shared.Data.Filters;
+
+public class ProductEggSizeMappingFilter
+{
+}

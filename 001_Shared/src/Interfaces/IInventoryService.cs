@@ -1,0 +1,9 @@
+using Shared.Data.Filters;
+using Shared.Data.Models;
+
+namespace Shared.Interfaces;
+
+public interface IInventoryService
+{
+    Task<List<StockLevel>> GetStockLevelsAsync(InventoryFilter filter);
+}
