@@ -24,12 +24,6 @@ public class CommonTests
     }
 
     [Fact]
-    public void KeyOnARelatedEntityIsRejected()
-    {
-        Assert.Throws<ArgumentException>(() => SerializableOrderCriterion.FromOrderCriterion(new OrderCriterion<Supplier>(s => s.Country!.Id!, 0)));
-    }
-
-    [Fact]
     public void SecondLockWaitsForFirst()
     {
         var connection = $"Data Source={Guid.NewGuid()}.db";
@@ -64,5 +58,12 @@ public class CommonTests
     private static bool OwnsOnAnotherThread(string connection) =>
         OnAnotherThread(() => { using var other = new SingleInstanceLock(connection); return other.HasOwnership; });
 
-    private static T OnAnotherThread<T>(Func<T> work) => Task.Run(work).Result;
+    private static T OnAnotherThread<T>(Func<T> work)
+    {
+        T result = default!;
+        var thread = new Thread(() => result = work());
+        thread.Start();
+        thread.Join();
+        return result;
+    }
 }

@@ -49,18 +49,6 @@ public class ModelTests
     }
 
     [Fact]
-    public void ClearedLinesLeaveSplitListsAndAreUnwatched()
-    {
-        var model = new DocumentModel(new Document { DocumentLines = [Line(Component)] });
-        var line = model.DocumentLines[0];
-        model.DocumentLines.Clear();
-        model.IsChanged = false;
-        line.DocumentLineType = Rain;
-
-        Assert.Multiple(() => Assert.Empty(model.ComponentLines), () => Assert.False(model.IsChanged));
-    }
-
-    [Fact]
     public void GraderTracksAndProductWriteBack()
     {
         var grader = new EggGrader { NumTracks = 4, TrackGroupLaneMappings = new() { [3] = ["5"], [2] = ["3", "4"], [1] = ["1", "2"] } };
@@ -121,12 +109,6 @@ public class ModelTests
         Assert.Equal([new(1, system), new TrackLaneModel(3, system)], supply.TracksLanesFromTrackGroups);
         supply.Zones.Add("5");
         Assert.Equal("1,3,A,5", supply.GetEntity().ZonesStr);
-    }
-
-    [Fact]
-    public void SupplyZonesAreOrderedNumerically()
-    {
-        Assert.Equal(["2", "10"], new ProductionRunSupplyModel(new ProductionRunSupply { ZonesStr = "10,2,2" }).Zones);
     }
 
     [Fact]

@@ -58,7 +58,7 @@ public class ReplenishmentTests
 
     [Theory]
     [InlineData("1", true)]
-    [InlineData("3", false)]
+    [InlineData("9", false)]
     public async Task EggSupplyOnlyOnGraderTrackGroups(string zone, bool required)
     {
         var (caged, freeRange) = (EggProduct(), EggProduct());

@@ -22,7 +22,18 @@ public sealed partial class SingleInstanceLock : IDisposable
 
     public SingleInstanceLock(string connectionString)
     {
-        _mutex = new Mutex(true, $"Global\\{ComputeHash(connectionString)}", out _ownsLock);
+        _mutex = new Mutex(false, $"Global\\{ComputeHash(connectionString)}");
+
+        try
+        {
+            _ownsLock = _mutex.WaitOne(0);
+        }
+        catch (AbandonedMutexException)
+        {
+            // The previous owner ended without releasing the lock: it is ours now
+            _ownsLock = true;
+        }
+
         HasOwnership = _ownsLock;
     }
 
