@@ -21,6 +21,11 @@ public class CommonTests
         Assert.Equal(["A", "B"], lots.OrderBy(code.KeySelector.Compile()).Select(l => l.Code));
         Assert.Equal(["B", "A"], lots.OrderBy(date.KeySelector.Compile()).Select(l => l.Code));
         Assert.Throws<ArgumentException>(() => SerializableOrderCriterion.FromOrderCriterion(new OrderCriterion<Lot>(l => l.Code + "x", 0)));
+
+        var byType = SerializableOrderCriterion.FromOrderCriterion(new OrderCriterion<Product>(p => p.ProductType!.Code, 0));
+        List<Product> products = [new() { ProductType = new() { Code = "ovo" } }, new() { ProductType = new() { Code = "caixa" } }];
+        Assert.Equal("ProductType.Code", byType.PropertyName);
+        Assert.Equal(["caixa", "ovo"], products.OrderBy(SerializableOrderCriterion.ToOrderCriterion<Product>(byType).KeySelector.Compile()).Select(p => p.ProductType!.Code));
     }
 
     [Fact]

@@ -46,12 +46,18 @@ public class ModelTests
         model.DocumentLinePropertyChanged += (s, e) => sender ??= s;
         rain.DocumentLineType = Information;
         Assert.Same(rain, sender);
+
+        var replacing = new DocumentLineModel(Line(Component));
+        model.DocumentLines[0] = replacing;
+        Assert.Same(replacing, Assert.Single(model.ComponentLines));
+        model.DocumentLines.Clear();
+        Assert.Equal((0, 0), (model.ComponentLines.Count, model.FinishedProductLines.Count));
     }
 
     [Fact]
     public void GraderTracksAndProductWriteBack()
     {
-        var grader = new EggGrader { NumTracks = 4, TrackGroupLaneMappings = new() { [3] = ["5"], [2] = ["3", "4"], [1] = ["1", "2"] } };
+        var grader = new EggGrader { Code = "CL1", NumTracks = 4, TrackGroupLaneMappings = new() { [3] = ["5"], [2] = ["3", "4"], [1] = ["1", "2"] } };
         var model = new EggGraderModel(grader);
         var tracks = model.TrackLaneMappings;
         Assert.Equal([1, 2, 3, 4, 5], tracks.Keys.Order());
@@ -66,6 +72,11 @@ public class ModelTests
         Assert.Same(mapping.GetEggGraderProductMapping(), Assert.Single(grader.EggGraderProductMappings!));
         model.EggGraderProducts.Remove(product);
         Assert.Empty(grader.EggGraderProducts!);
+
+        model.EggGraderProductMappings.Clear();
+        Assert.Empty(grader.EggGraderProductMappings!);
+        model.Name = "Classificadora 1";
+        Assert.Equal(("CL1", 4, "Classificadora 1"), (model.Code, model.NumTracks, grader.Name));
     }
 
     [Fact]
@@ -122,6 +133,8 @@ public class ModelTests
         Assert.Equal("Q", supplier.Name);
         Assert.Same(model.SupplierLayingHouses[0].GetEntity(), Assert.Single(supplier.SupplierLayingHouses!));
         Assert.Same(productType, Assert.Single(supplier.SupplierProductTypes!));
+        model.SupplierProductTypes.Clear();
+        Assert.Empty(supplier.SupplierProductTypes!);
 
         var vehicle = new Vehicle();
         _ = new VehicleModel(vehicle) { LicensePlate = "AB" };
@@ -135,10 +148,16 @@ public class ModelTests
         Assert.Same(terminal.GetTerminal(), Assert.Single(location.Terminals!));
         Assert.Empty(location.Children);
 
-        var template = new TerminalTemplate();
-        var screen = new TerminalTemplateScreenModel(new TerminalTemplateScreen());
-        new TerminalTemplateModel(template).TerminalTemplateScreens.Add(screen);
+        var template = new TerminalTemplate { Name = "Balança" };
+        var screen = new TerminalTemplateScreenModel(new TerminalTemplateScreen { TerminalTemplateId = Guid.Empty, SortOrder = 2 });
+        var templateModel = new TerminalTemplateModel(template);
+        templateModel.Name += " 2";
+        templateModel.TerminalTemplateScreens.Add(screen);
         Assert.Same(screen.GetTerminalTemplateScreen(), Assert.Single(template.TerminalTemplateScreens!));
+        screen.SortOrder++;
+        Assert.Equal((Guid.Empty, 3, "Balança 2"), (screen.TerminalTemplateId, screen.GetTerminalTemplateScreen().SortOrder, template.Name));
+        templateModel.TerminalTemplateScreens.Clear();
+        Assert.Empty(template.TerminalTemplateScreens!);
     }
 
     private static DocumentLine Line(Shared.Data.Enums.DocumentLineType type) => new() { DocumentLineType = type };

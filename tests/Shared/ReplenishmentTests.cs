@@ -36,11 +36,13 @@ public class ReplenishmentTests
     [InlineData(20, true)]
     public async Task OneRunProductCoveredByStock(int inStock, bool expected)
     {
-        var (box, tray, other) = (NewProduct(Material), NewProduct(Material), NewProduct(Material));
+        var (box, tray, other, eggs) = (NewProduct(Material), NewProduct(Material), NewProduct(Material), EggProduct());
         var chosen = RunProduct(10, "active", Bom(box, 1));
+        chosen.LanesStr = "3";
         chosen.ProductPackaging!.ProductPackagingLines = [new() { Product = box, Quantity = 1 }, new() { Product = tray, Quantity = 1 }];
         var run = Run(chosen, RunProduct(10, "active", Bom(other, 1)));
-        var service = Service([Stock(box, inStock), Stock(tray, 10), Stock(other, 1)]);
+        run.ProductionRunSupplies.Add(Supply("1", eggs));
+        var service = Service([Stock(box, inStock), Stock(tray, 10), Stock(other, 1)], eggs);
 
         Assert.Equal([box, tray], (await service.CalculateReplenishmentsAsync(run, chosen.Id)).Select(r => r.Product));
         Assert.Equal(expected, await service.HasReplenishmentsAsync(run, chosen.Id));

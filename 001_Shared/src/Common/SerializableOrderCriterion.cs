@@ -13,7 +13,7 @@ namespace Shared.Common;
 public partial class SerializableOrderCriterion
 {
     /// <summary>
-    /// Name of the property being ordered by
+    /// Name of the property being ordered by, a dotted path for a nested one (e.g. "Country.Code")
     /// </summary>
     public string PropertyName { get; set; }
 
@@ -43,17 +43,21 @@ public partial class SerializableOrderCriterion
         // Handle conversion expressions (value types get boxed)
         if (expression.Body is UnaryExpression unaryExpr && unaryExpr.Operand is MemberExpression memberExpr)
         {
-            return new SerializableOrderCriterion(memberExpr.Member.Name, direction);
+            return new SerializableOrderCriterion(MemberPath(memberExpr), direction);
         }
 
         // Handle direct member access
         if (expression.Body is MemberExpression directMemberExpr)
         {
-            return new SerializableOrderCriterion(directMemberExpr.Member.Name, direction);
+            return new SerializableOrderCriterion(MemberPath(directMemberExpr), direction);
         }
 
         throw new ArgumentException("Invalid expression form");
     }
+
+    // The member chain from the parameter, e.g. "Country.Code" for s => s.Country.Code
+    private static string MemberPath(MemberExpression memberExpr) =>
+        memberExpr.Expression is MemberExpression parent ? $"{MemberPath(parent)}.{memberExpr.Member.Name}" : memberExpr.Member.Name;
 
     /// <summary>
     /// Converts back to OrderCriterion by reconstructing the expression
@@ -64,7 +68,7 @@ public partial class SerializableOrderCriterion
     public static Data.Common.OrderCriterion<TEntity> ToOrderCriterion<TEntity>(SerializableOrderCriterion serializableCriterion)
     {
         var parameter = Expression.Parameter(typeof(TEntity), "entity");
-        Expression body = Expression.PropertyOrField(parameter, serializableCriterion.PropertyName);
+        Expression body = serializableCriterion.PropertyName.Split('.').Aggregate((Expression)parameter, Expression.PropertyOrField);
 
         // Always convert to object since our expressions are Expression<Func<TEntity, object>>
         if (body.Type.IsValueType)

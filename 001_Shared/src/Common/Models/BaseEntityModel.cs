@@ -47,7 +47,7 @@ public abstract partial class BaseEntityModel<TEntity, TModel> : ObservableValid
     protected override void OnPropertyChanged(PropertyChangedEventArgs e)
     {
         base.OnPropertyChanged(e);
-        if (e.PropertyName != nameof(IsChanged)) IsChanged = true;
+        if (e.PropertyName is not (nameof(IsChanged) or nameof(DocumentModel.IsSelected) or nameof(DocumentModel.IsLocked))) IsChanged = true;
     }
     
     public TEntity GetEntity() => _entity;
@@ -58,6 +58,7 @@ public abstract partial class BaseEntityModel<TEntity, TModel> : ObservableValid
         private readonly ObservableCollection<TRelatedModel> _modelCollection;
         private readonly Action<object?, PropertyChangedEventArgs> _onItemPropertyChanged;
         private readonly Action<object?, NotifyCollectionChangedEventArgs> _onCollectionChanged;
+        private List<TRelatedModel> _subscribedModels;
 
         public CollectionSync(
             ICollection<TRelatedEntity> entityCollection,
@@ -77,6 +78,7 @@ public abstract partial class BaseEntityModel<TEntity, TModel> : ObservableValid
                 _modelCollection.Add(model);
             }
 
+            _subscribedModels = _modelCollection.ToList();
             _modelCollection.CollectionChanged += ModelCollection_CollectionChanged;
         }
         
@@ -94,7 +96,7 @@ public abstract partial class BaseEntityModel<TEntity, TModel> : ObservableValid
             if (e.Action == NotifyCollectionChangedAction.Reset)
             {
                 // Unsubscribe everything
-                foreach (TRelatedModel m in _modelCollection)
+                foreach (TRelatedModel m in _subscribedModels)
                 {
                     m.PropertyChanged -= Model_PropertyChanged;
                 }
@@ -108,6 +110,7 @@ public abstract partial class BaseEntityModel<TEntity, TModel> : ObservableValid
                     model.PropertyChanged += Model_PropertyChanged;
                 }
 
+                _subscribedModels = _modelCollection.ToList();
                 _onCollectionChanged?.Invoke(sender, e);
                 return;
             }
@@ -131,6 +134,7 @@ public abstract partial class BaseEntityModel<TEntity, TModel> : ObservableValid
                 }
             }
 
+            _subscribedModels = _modelCollection.ToList();
             _onCollectionChanged?.Invoke(sender, e);
         }
         public void Dispose()

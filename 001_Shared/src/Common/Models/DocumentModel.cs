@@ -143,6 +143,16 @@ public partial class DocumentModel : BaseEntityModel<Document,DocumentModel>, IF
                         if (dl.DocumentLineType == Shared.Data.Enums.DocumentLineType.FinishedProduct) _finishedProductLines.Remove(dl);
                     }
                     break;
+                case NotifyCollectionChangedAction.Replace:
+                case NotifyCollectionChangedAction.Reset:
+                    _componentLines.Clear();
+                    _finishedProductLines.Clear();
+                    foreach (var dl in DocumentLines)
+                    {
+                        if (dl.DocumentLineType == Shared.Data.Enums.DocumentLineType.Component) _componentLines.Add(dl);
+                        if (dl.DocumentLineType == Shared.Data.Enums.DocumentLineType.FinishedProduct) _finishedProductLines.Add(dl);
+                    }
+                    break;
             }
         };
     }

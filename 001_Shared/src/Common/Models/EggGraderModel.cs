@@ -44,6 +44,12 @@ public partial class EggGraderModel : BaseEntityModel<EggGrader, EggGraderModel>
     private void EggGraderProducts_CollectionChanged(object? sender, System.Collections.Specialized.NotifyCollectionChangedEventArgs e)
     {
         _entity.EggGraderProducts ??= [];
+        if (e.Action == System.Collections.Specialized.NotifyCollectionChangedAction.Reset)
+        {
+            _entity.EggGraderProducts.Clear();
+            foreach (EggGraderProduct item in EggGraderProducts) _entity.EggGraderProducts.Add(item);
+        }
+
         if (e.NewItems is not null)
         {
             foreach (EggGraderProduct newItem in e.NewItems)
@@ -64,6 +70,12 @@ public partial class EggGraderModel : BaseEntityModel<EggGrader, EggGraderModel>
     private void EggGraderProductMappings_CollectionChanged(object? sender, System.Collections.Specialized.NotifyCollectionChangedEventArgs e)
     {
         _entity.EggGraderProductMappings ??= [];
+        if (e.Action == System.Collections.Specialized.NotifyCollectionChangedAction.Reset)
+        {
+            _entity.EggGraderProductMappings.Clear();
+            foreach (EggGraderProductMappingModel item in EggGraderProductMappings) _entity.EggGraderProductMappings.Add(item.GetEggGraderProductMapping());
+        }
+
         if (e.NewItems is not null)
         {
             foreach (EggGraderProductMappingModel newItem in e.NewItems)
@@ -82,19 +94,19 @@ public partial class EggGraderModel : BaseEntityModel<EggGrader, EggGraderModel>
     }
 
     public Guid? Id { get; }
-    public string? Code { get; set; }
-    public string? Name { get; set; }
-    public ulong MachineNumber { get; set; }
-    public string? ImportPath { get; set; }
-    public string? ExportPath { get; set; }
-    public bool HasAccumulator { get; set; }
-    public int NumTracks { get; set; }
-    public int NumLanes { get; set; }
+    public string? Code { get => _entity.Code; set => SetProperty(_entity.Code, value, _entity, (p, v) => p.Code = v); }
+    public string? Name { get => _entity.Name; set => SetProperty(_entity.Name, value, _entity, (p, v) => p.Name = v); }
+    public ulong MachineNumber { get => _entity.MachineNumber; set => SetProperty(_entity.MachineNumber, value, _entity, (p, v) => p.MachineNumber = v); }
+    public string? ImportPath { get => _entity.ImportPath; set => SetProperty(_entity.ImportPath, value, _entity, (p, v) => p.ImportPath = v); }
+    public string? ExportPath { get => _entity.ExportPath; set => SetProperty(_entity.ExportPath, value, _entity, (p, v) => p.ExportPath = v); }
+    public bool HasAccumulator { get => _entity.HasAccumulator; set => SetProperty(_entity.HasAccumulator, value, _entity, (p, v) => p.HasAccumulator = v); }
+    public int NumTracks { get => _entity.NumTracks; set => SetProperty(_entity.NumTracks, value, _entity, (p, v) => p.NumTracks = v); }
+    public int NumLanes { get => _entity.NumLanes; set => SetProperty(_entity.NumLanes, value, _entity, (p, v) => p.NumLanes = v); }
 
-    public Guid? EggGraderTypeId { get; }
-    public Guid? PackingCenterLocationId { get; }
-    public EggGraderType? EggGraderType { get; set; }
-    public Location? PackingCenterLocation { get; set; }
+    public Guid? EggGraderTypeId { get => _entity.EggGraderTypeId; }
+    public Guid? PackingCenterLocationId { get => _entity.PackingCenterLocationId; }
+    public EggGraderType? EggGraderType { get => _entity.EggGraderType; set => SetProperty(_entity.EggGraderType, value, _entity, (p, v) => p.EggGraderType = v); }
+    public Location? PackingCenterLocation { get => _entity.PackingCenterLocation; set => SetProperty(_entity.PackingCenterLocation, value, _entity, (p, v) => p.PackingCenterLocation = v); }
 
     public ObservableCollection<EggGraderProduct> EggGraderProducts => _eggGraderProducts;
     public ObservableCollection<EggGraderProductMappingModel> EggGraderProductMappings => _eggGraderProductMappings;

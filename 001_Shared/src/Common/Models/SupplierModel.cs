@@ -45,6 +45,12 @@ public partial class SupplierModel : BaseEntityModel<Supplier, SupplierModel>, I
         {
             _entity.SupplierProductTypes = new List<SupplierProductType>();
         }
+        if (e.Action == NotifyCollectionChangedAction.Reset)
+        {
+            // #cm# A reset carries no items: the entity's collection takes the model's
+            _entity.SupplierProductTypes.Clear();
+            foreach (var item in SupplierProductTypes) _entity.SupplierProductTypes.Add(item);
+        }
         if(e.NewItems != null)
             foreach (SupplierProductType item in e.NewItems)
             {

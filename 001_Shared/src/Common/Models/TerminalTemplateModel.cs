@@ -32,6 +32,12 @@ public class TerminalTemplateModel : ObservableValidator
         {
             _terminalTemplate.TerminalTemplateScreens = new List<TerminalTemplateScreen>();
         }
+
+        if (e.Action == NotifyCollectionChangedAction.Reset)
+        {
+            _terminalTemplate.TerminalTemplateScreens.Clear();
+            foreach (var item in TerminalTemplateScreens) _terminalTemplate.TerminalTemplateScreens.Add(item.GetTerminalTemplateScreen());
+        }
         
         if (e.NewItems != null)
             foreach (TerminalTemplateScreenModel item in e.NewItems)
@@ -50,7 +56,7 @@ public class TerminalTemplateModel : ObservableValidator
     
     public Guid? Id { get; }
 
-    public string? Name { get; set; }
+    public string? Name { get => _terminalTemplate.Name; set => SetProperty(_terminalTemplate.Name, value, _terminalTemplate, (p, v) => p.Name = v); }
 
     public ObservableCollection<TerminalTemplateScreenModel> TerminalTemplateScreens { get { return _terminalTemplateScreens; } }
 

@@ -19,11 +19,11 @@ public class TerminalTemplateScreenModel : ObservableValidator
     public Guid? Id { get; }
 
     // Forward entity properties as model properties, Make PK and ReadOnly properties immutable by removing the setter.
-    public Guid? TerminalTemplateId { get; }
+    public Guid? TerminalTemplateId { get => _terminalTemplateScreen.TerminalTemplateId; }
 
-    public Guid? TerminalScreenId { get; }
+    public Guid? TerminalScreenId { get => _terminalTemplateScreen.TerminalScreenId; }
 
-    public int SortOrder { get; set; }
+    public int SortOrder { get => _terminalTemplateScreen.SortOrder; set => SetProperty(_terminalTemplateScreen.SortOrder, value, _terminalTemplateScreen, (p, v) => p.SortOrder = v); }
     
-    public TerminalScreen? TerminalScreen { get; set; }
+    public TerminalScreen? TerminalScreen { get => _terminalTemplateScreen.TerminalScreen; set => SetProperty(_terminalTemplateScreen.TerminalScreen, value, _terminalTemplateScreen, (p, v) => p.TerminalScreen = v); }
 }

@@ -50,7 +50,7 @@ public class ProductionReplenishmentService
             }
 
             trackGroups = eggGraderModel.TrackLaneMappings
-                .Where(kvp => true)
+                .Where(kvp => kvp.Value.Intersect(productionRunProduct.Lanes).Any())
                 .Select(kvp => kvp.Key).ToList();
         }
 

@@ -47,7 +47,7 @@ public class CustomerValidator
 
         var addressesWithChanges = addresses.Where(a => a.Id == null || a.HasChanges).ToList();
 
-        foreach (var address in addresses)
+        foreach (var address in addressesWithChanges)
         {
             var result = _customerAddressValidator.Validate(address);
 

@@ -2,5 +2,6 @@ namespace Shared.Data.Entities;
 
 public class TerminalTemplate : BaseEntity
 {
+    public string? Name { get; set; }
     public ICollection<TerminalTemplateScreen>? TerminalTemplateScreens { get; set; }
 }
