@@ -1,5 +1,6 @@
 // Stands in for the remote server's hub: an in-memory server that keeps the rows it is given
 // and does the hub's work on them. Includes are ignored, as the objects it holds are already linked.
+using System.Reflection;
 using Shared.Client.Interfaces;
 using Shared.Common;
 using Shared.Data.Common;
@@ -37,6 +38,10 @@ public class ApiHubStub : IApiHub
         else _rows[index] = entity;
         return entity;
     }
+
+    // As over the wire, a new entity comes back as the server's own row: the caller's object keeps no id
+    private T Create<T>(T entity) where T : BaseEntity =>
+        Save(entity.Id == null ? (T)typeof(object).GetMethod(nameof(MemberwiseClone), BindingFlags.Instance | BindingFlags.NonPublic)!.Invoke(entity, null)! : entity);
 
     private bool Delete<T>(T entity) where T : BaseEntity
     {
@@ -129,7 +134,7 @@ public class ApiHubStub : IApiHub
     public Task<List<ProductEggSizeMapping>> ProductEggSizeMapping_GetUpdatedSinceAsync(DateTime dateTime, string[]? includes, bool includeDeleted) => Task.FromResult(UpdatedSince<ProductEggSizeMapping>(dateTime, includeDeleted));
     public Task<ProductEggSizeMapping?> ProductEggSizeMapping_FindByIdAsync(Guid id, string[]? includes) => Task.FromResult(Find<ProductEggSizeMapping>(id));
     public Task<List<ProductEggSizeMapping>> ProductEggSizeMapping_GetByProductIdAsync(Guid productId, string[]? includes) => Task.FromResult(All<ProductEggSizeMapping>().Where(m => m.ProductId == productId).ToList());
-    public Task<ProductEggSizeMapping> ProductEggSizeMapping_AddAsync(ProductEggSizeMapping productEggSizeMapping) => Task.FromResult(Save(productEggSizeMapping));
+    public Task<ProductEggSizeMapping> ProductEggSizeMapping_AddAsync(ProductEggSizeMapping productEggSizeMapping) => Task.FromResult(Create(productEggSizeMapping));
     public Task<ProductEggSizeMapping> ProductEggSizeMapping_UpdateAsync(ProductEggSizeMapping productEggSizeMapping) => Task.FromResult(Save(productEggSizeMapping));
     public Task<bool> ProductEggSizeMapping_DeleteAsync(ProductEggSizeMapping productEggSizeMapping) => Task.FromResult(Delete(productEggSizeMapping));
 
@@ -137,7 +142,7 @@ public class ApiHubStub : IApiHub
     public Task<PaginatedResult<ProductHandlingUnitTypeMapping>> ProductHandlingUnitTypeMapping_GetPaginatedAsync(int pageNumber, int pageSize, string? search, string[]? includes) => Task.FromResult(Paginate<ProductHandlingUnitTypeMapping>(pageNumber, pageSize, search, m => [m.Product?.Name]));
     public Task<List<ProductHandlingUnitTypeMapping>> ProductHandlingUnitTypeMapping_GetUpdatedSinceAsync(DateTime dateTime, string[]? includes, bool includeDeleted) => Task.FromResult(UpdatedSince<ProductHandlingUnitTypeMapping>(dateTime, includeDeleted));
     public Task<ProductHandlingUnitTypeMapping?> ProductHandlingUnitTypeMapping_FindByIdAsync(Guid id, string[]? includes) => Task.FromResult(Find<ProductHandlingUnitTypeMapping>(id));
-    public Task<ProductHandlingUnitTypeMapping> ProductHandlingUnitTypeMapping_AddAsync(ProductHandlingUnitTypeMapping productHandlingUnitTypeMapping) => Task.FromResult(Save(productHandlingUnitTypeMapping));
+    public Task<ProductHandlingUnitTypeMapping> ProductHandlingUnitTypeMapping_AddAsync(ProductHandlingUnitTypeMapping productHandlingUnitTypeMapping) => Task.FromResult(Create(productHandlingUnitTypeMapping));
     public Task<ProductHandlingUnitTypeMapping> ProductHandlingUnitTypeMapping_UpdateAsync(ProductHandlingUnitTypeMapping productHandlingUnitTypeMapping) => Task.FromResult(Save(productHandlingUnitTypeMapping));
     public Task<bool> ProductHandlingUnitTypeMapping_DeleteAsync(ProductHandlingUnitTypeMapping productHandlingUnitTypeMapping) => Task.FromResult(Delete(productHandlingUnitTypeMapping));
 
@@ -151,18 +156,18 @@ public class ApiHubStub : IApiHub
     public Task<ProductPackagingType?> ProductPackagingType_GetLastAsync(List<OrderCriterion<ProductPackagingType>>? orderCriteria, string[]? includes) => Task.FromResult(Ordered(orderCriteria).LastOrDefault());
     public Task<ProductPackagingType?> ProductPackagingType_GetNextAsync(Guid currentId, List<OrderCriterion<ProductPackagingType>>? orderCriteria, string[]? includes) => Task.FromResult(Neighbour(currentId, orderCriteria, 1));
     public Task<ProductPackagingType?> ProductPackagingType_GetPreviousAsync(Guid currentId, List<OrderCriterion<ProductPackagingType>>? orderCriteria, string[]? includes) => Task.FromResult(Neighbour(currentId, orderCriteria, -1));
-    public Task<ProductPackagingType> ProductPackagingType_SaveAsync(ProductPackagingType productPackagingType) => Task.FromResult(Save(productPackagingType));
+    public Task<ProductPackagingType> ProductPackagingType_SaveAsync(ProductPackagingType productPackagingType) => Task.FromResult(Create(productPackagingType));
     public Task<bool> ProductPackagingType_DeleteAsync(ProductPackagingType productPackagingType) => Task.FromResult(Delete(productPackagingType));
 
     public Task<ProductionBatch> ProductionBatch_FindByIdAsync(Guid productionBatchId, string[]? includes) => Task.FromResult(Find<ProductionBatch>(productionBatchId)!);
     public Task<List<ProductionBatch>> ProductionBatch_GetAllAsync(ProductionBatchFilter? filter, string[]? includes, bool includeDeleted) => Task.FromResult(All<ProductionBatch>(includeDeleted));
-    public Task<ProductionBatch> ProductionBatch_SaveAsync(ProductionBatch productionBatch) => Task.FromResult(Save(productionBatch));
+    public Task<ProductionBatch> ProductionBatch_SaveAsync(ProductionBatch productionBatch) => Task.FromResult(Create(productionBatch));
 
     public Task<ProductionRun?> ProductionRun_FindByIdAsync(Guid id, string[]? includes) => Task.FromResult(Find<ProductionRun>(id));
     public Task<ProductionRun?> ProductionRun_FindUnfinishedAsync(Guid eggGraderId, string[]? includes) => Task.FromResult(FindUnfinished(eggGraderId));
     public Task<List<ProductionRun>> ProductionRun_GetAllAsync(string[]? includes, bool includeDeleted) => Task.FromResult(All<ProductionRun>(includeDeleted));
     public Task<List<ProductionRun>> ProductionRun_GetUnfinishedAsync(string[]? includes) => Task.FromResult(All<ProductionRun>().Where(IsUnfinished).ToList());
-    public Task<ProductionRun> ProductionRun_SaveAsync(ProductionRun productionRun) => Task.FromResult(Save(productionRun));
+    public Task<ProductionRun> ProductionRun_SaveAsync(ProductionRun productionRun) => Task.FromResult(Create(productionRun));
     public Task<bool> ProductionRun_DeleteAsync(ProductionRun productionRun) => Task.FromResult(Delete(productionRun));
 
     public Task<ProductionRun?> ProductionRun_IncrementProductionRunProductReportedQuantityByEggGraderIdAsync(Guid eggGraderId, string gtin) =>

@@ -43,21 +43,21 @@ public class ApiProductEggSizeMappingService : IProductEggSizeMappingService
     public async Task<ProductEggSizeMapping> AddAsync(ProductEggSizeMapping ProductEggSizeMapping)
     {
         var result = await _apiClient.Hub.ProductEggSizeMapping_AddAsync(ProductEggSizeMapping);
-        await _entityEventStore.Raise(new EntityCreatedEvent<ProductEggSizeMapping>(ProductEggSizeMapping));
+        await _entityEventStore.Raise(new EntityCreatedEvent<ProductEggSizeMapping>(result));
         return result;
     }
 
     public async Task<ProductEggSizeMapping> UpdateAsync(ProductEggSizeMapping ProductEggSizeMapping)
     {
         var result = await _apiClient.Hub.ProductEggSizeMapping_UpdateAsync(ProductEggSizeMapping);
-        await _entityEventStore.Raise(new EntityUpdatedEvent<ProductEggSizeMapping>(ProductEggSizeMapping));
+        await _entityEventStore.Raise(new EntityUpdatedEvent<ProductEggSizeMapping>(result));
         return result;
     }
 
     public async Task<bool> DeleteAsync(ProductEggSizeMapping ProductEggSizeMapping)
     {
         var result = await _apiClient.Hub.ProductEggSizeMapping_DeleteAsync(ProductEggSizeMapping);
-        await _entityEventStore.Raise(new EntityDeletedEvent<ProductEggSizeMapping>(ProductEggSizeMapping));
+        if (result) await _entityEventStore.Raise(new EntityDeletedEvent<ProductEggSizeMapping>(ProductEggSizeMapping));
         return result;
     }
 }

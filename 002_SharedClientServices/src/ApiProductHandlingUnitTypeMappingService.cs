@@ -44,21 +44,21 @@ public class ApiProductHandlingUnitTypeMappingService : IProductHandlingUnitType
     public async Task<ProductHandlingUnitTypeMapping> AddAsync(ProductHandlingUnitTypeMapping productProductHandlingUnitTypeMappingMapping)
     {
         var e = await _apiClient.Hub.ProductHandlingUnitTypeMapping_AddAsync(productProductHandlingUnitTypeMappingMapping);
-        _entityEventStore.Raise(new EntityCreatedEvent<ProductHandlingUnitTypeMapping>(productProductHandlingUnitTypeMappingMapping));
+        await _entityEventStore.Raise(new EntityCreatedEvent<ProductHandlingUnitTypeMapping>(e));
         return e;
     }
 
     public async Task<ProductHandlingUnitTypeMapping> UpdateAsync(ProductHandlingUnitTypeMapping productProductHandlingUnitTypeMappingMapping)
     {
         var e = await _apiClient.Hub.ProductHandlingUnitTypeMapping_UpdateAsync(productProductHandlingUnitTypeMappingMapping);
-        _entityEventStore.Raise(new EntityUpdatedEvent<ProductHandlingUnitTypeMapping>(productProductHandlingUnitTypeMappingMapping));
+        await _entityEventStore.Raise(new EntityUpdatedEvent<ProductHandlingUnitTypeMapping>(e));
         return e;
     }
 
     public async Task<bool> DeleteAsync(ProductHandlingUnitTypeMapping productProductHandlingUnitTypeMappingMapping)
     {
         var e = await _apiClient.Hub.ProductHandlingUnitTypeMapping_DeleteAsync(productProductHandlingUnitTypeMappingMapping);
-        _entityEventStore.Raise(new EntityDeletedEvent<ProductHandlingUnitTypeMapping>(productProductHandlingUnitTypeMappingMapping));
+        if (e) await _entityEventStore.Raise(new EntityDeletedEvent<ProductHandlingUnitTypeMapping>(productProductHandlingUnitTypeMappingMapping));
         return e;
     }
 }

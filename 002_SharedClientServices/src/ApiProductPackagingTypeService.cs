@@ -68,11 +68,11 @@ public class ApiProductPackagingTypeService : IProductPackagingTypeService
 
 		if (isNew)
 		{
-			_entityEventStore.Raise(new EntityCreatedEvent<ProductPackagingType>(productPackagingType));
+			await _entityEventStore.Raise(new EntityCreatedEvent<ProductPackagingType>(result));
 		}
 		else
 		{
-			_entityEventStore.Raise(new EntityUpdatedEvent<ProductPackagingType>(productPackagingType));
+			await _entityEventStore.Raise(new EntityUpdatedEvent<ProductPackagingType>(result));
 		}
 
 		return result;
@@ -81,7 +81,7 @@ public class ApiProductPackagingTypeService : IProductPackagingTypeService
 	public async Task<bool> DeleteAsync(ProductPackagingType productPackagingType)
 	{
 		var result = await _apiClient.Hub.ProductPackagingType_DeleteAsync(productPackagingType);
-		_entityEventStore.Raise(new EntityDeletedEvent<ProductPackagingType>(productPackagingType));
+		if (result) await _entityEventStore.Raise(new EntityDeletedEvent<ProductPackagingType>(productPackagingType));
 		return result;
 	}
 }

@@ -36,11 +36,11 @@ public class ApiProductionBatchService : IProductionBatchService
 
 		if (isNew)
 		{
-			await _entityEventStore.Raise(new EntityCreatedEvent<ProductionBatch>(productionBatch));
+			await _entityEventStore.Raise(new EntityCreatedEvent<ProductionBatch>(result));
 		}
 		else
 		{
-			await _entityEventStore.Raise(new EntityUpdatedEvent<ProductionBatch>(productionBatch));
+			await _entityEventStore.Raise(new EntityUpdatedEvent<ProductionBatch>(result));
 		}
 
 		return result;

@@ -45,11 +45,11 @@ public class ApiProductionRunService : IProductionRunService
 
 		if (isNew)
 		{
-			_entityEventStore.Raise(new EntityCreatedEvent<ProductionRun>(result));
+			await _entityEventStore.Raise(new EntityCreatedEvent<ProductionRun>(result));
 		}
 		else
 		{
-			_entityEventStore.Raise(new EntityUpdatedEvent<ProductionRun>(result));
+			await _entityEventStore.Raise(new EntityUpdatedEvent<ProductionRun>(result));
 		}
 
 		return result;
@@ -61,7 +61,7 @@ public class ApiProductionRunService : IProductionRunService
 
 		if (success)
 		{
-			_entityEventStore.Raise(new EntityDeletedEvent<ProductionRun>(productionRun));
+			await _entityEventStore.Raise(new EntityDeletedEvent<ProductionRun>(productionRun));
 		}
 
 		return success;
@@ -80,21 +80,21 @@ public class ApiProductionRunService : IProductionRunService
 	public async Task<ProductionRun?> SetBatchAwaitingConfirmationAsync(Guid productionRunId, Guid productionBatchId, bool value)
 	{
 		var productionRun = await _apiClient.Hub.ProductionRun_SetBatchAwaitingConfirmationAsync(productionRunId, productionBatchId, value);
-		_entityEventStore.Raise(new EntityUpdatedEvent<ProductionRun>(productionRun));
+		if (productionRun != null) await _entityEventStore.Raise(new EntityUpdatedEvent<ProductionRun>(productionRun));
 		return productionRun;
 	}
 
 	public async Task<ProductionRun?> ConfirmBatchFinishedProductsAsync(Guid productionRunId, Guid productionBatchId)
 	{
 		var productionRun = await _apiClient.Hub.ProductionRun_ConfirmBatchFinishedProductsAsync(productionRunId, productionBatchId);
-		_entityEventStore.Raise(new EntityUpdatedEvent<ProductionRun>(productionRun));
+		if (productionRun != null) await _entityEventStore.Raise(new EntityUpdatedEvent<ProductionRun>(productionRun));
 		return productionRun;
 	}
 
 	public async Task<ProductionRun?> ConfirmBatchByproductsAsync(Guid productionRunId, Guid productionBatchId)
 	{
 		var productionRun = await _apiClient.Hub.ProductionRun_ConfirmBatchByproductsAsync(productionRunId, productionBatchId);
-		_entityEventStore.Raise(new EntityUpdatedEvent<ProductionRun>(productionRun));
+		if (productionRun != null) await _entityEventStore.Raise(new EntityUpdatedEvent<ProductionRun>(productionRun));
 		return productionRun;
 	}
 
@@ -105,7 +105,7 @@ public class ApiProductionRunService : IProductionRunService
 		var productionRun = await _apiClient.Hub.ProductionRun_ConfirmSupplyBatchAsync(
 			productionRunId, productionBatchId, productionRunSupplyBatchId,
 			crackedQuantity, dirtyQuantity);
-		_entityEventStore.Raise(new EntityUpdatedEvent<ProductionRun>(productionRun));
+		if (productionRun != null) await _entityEventStore.Raise(new EntityUpdatedEvent<ProductionRun>(productionRun));
 		return productionRun;
 	}
 }

@@ -52,6 +52,7 @@ public class ClientServiceTests
         Assert.True(await service.DeleteAsync(pack));
         Assert.Null(await service.FindByIdAsync(pack.Id!.Value));
         Assert.Equal(["Created", "Created", "Created", "Updated", "Deleted"], _raised.Select(e => e.GetType().Name[6..^7]));
+        Assert.Same(tray, ((EntityCreatedEvent<ProductPackagingType>)_raised[0]).Entity);
     }
 
     [Fact]
@@ -128,6 +129,8 @@ public class ClientServiceTests
         Assert.Same(batch, await batches.FindByIdAsync(batch.Id!.Value));
         Assert.Single(await new ApiProductPackagingService(_client).GetAllAsync());
         Assert.Equal(["Created", "Created", "Updated", "Created", "Updated", "Deleted"], _raised.Select(e => e.GetType().Name[6..^7]));
+        Assert.Same(mapping, _raised.OfType<EntityCreatedEvent<ProductEggSizeMapping>>().First().Entity);
+        Assert.Same(batch, _raised.OfType<EntityCreatedEvent<ProductionBatch>>().Single().Entity);
     }
 
     [Fact]
