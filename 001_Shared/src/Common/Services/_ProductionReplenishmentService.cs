@@ -57,13 +57,13 @@ public class ProductionReplenishmentService
         var productTypes = await this._productTypeService.GetAllAsync();
         var eggType = productTypes.First(pt => pt.Code == "eggsitemtype");
         
-        // Pre-calculate the available stock at the production run origin location grouped by lot
+        // Pre-calculate the available stock at the production run origin location grouped by product
         List<ProductionReplenishmentModel> productionReplenishments = new List<ProductionReplenishmentModel>();
         List<StockLevel> stockItems = await this._inventoryService.GetStockLevelsAsync(new InventoryFilter
         {
             LocationId = productionRunModel.OriginLocation?.Id,
         });
-        var stocksByLot = stockItems.Where(si => si.Lot != null)
+        var stocksByProduct = stockItems.Where(si => si.Lot != null)
             .GroupBy(si => si.Product!.Id!.Value)
             .ToDictionary(g => g.Key, g => g.ToList());
         
@@ -97,7 +97,7 @@ public class ProductionReplenishmentService
                         Stock = 0,
                     };
 
-                    foreach (var stockLevel in stocksByLot.TryGetValue(replenishment.Product.Id!.Value, out var list) ? list : [])
+                    foreach (var stockLevel in stocksByProduct.TryGetValue(replenishment.Product.Id!.Value, out var list) ? list : [])
                     {
                         replenishment.Stock += stockLevel.Available;
                         
@@ -155,7 +155,7 @@ public class ProductionReplenishmentService
                                 Stock = 0,
                             };
 
-                            foreach (var stockLevel in stocksByLot.TryGetValue(replenishment.Product.Id!.Value,
+                            foreach (var stockLevel in stocksByProduct.TryGetValue(replenishment.Product.Id!.Value,
                                          out var list)
                                          ? list
                                          : [])
@@ -200,7 +200,7 @@ public class ProductionReplenishmentService
                                 Stock = 0,
                             };
 
-                            foreach (var stockLevel in stocksByLot.TryGetValue(replenishment.Product.Id!.Value,
+                            foreach (var stockLevel in stocksByProduct.TryGetValue(replenishment.Product.Id!.Value,
                                          out var list)
                                          ? list
                                          : [])
@@ -232,11 +232,11 @@ public class ProductionReplenishmentService
         if (productionRunProductId == null)
         {
             var contains = new HashSet<Guid>(productionReplenishments.Select(r => r.Product.Id!.Value));
-            foreach (var kvp in stocksByLot)
+            foreach (var kvp in stocksByProduct)
             {
-                var lot = kvp.Key;
+                var productId = kvp.Key;
                 var stockLevels = kvp.Value;
-                if (!contains.Contains(lot) && stockLevels.Count > 0)
+                if (!contains.Contains(productId) && stockLevels.Count > 0)
                 {
                     var product = stockLevels.First().Product;
                     var replenishment = new ProductionReplenishmentModel
