@@ -74,7 +74,7 @@ public class ProductionReplenishmentService
             var tracksLanes = productionRunSupply.TracksLanesFromTrackGroups;
             if(tracksLanes?.Any(tl => trackGroups.Contains(tl.TrackGroupId)) != true) continue;
             
-            if(((InfeedTypeCode?)productionRunSupply.InfeedTypeCode ?? InfeedTypeCode.Both) == InfeedTypeCode.Ready) continue;
+            if((productionRunSupply.InfeedTypeCode ?? InfeedTypeCode.Both) == InfeedTypeCode.Ready) continue;
             
             var eggProducts = await this._productService.GetAllAsync(new ProductFilter()
             {
